@@ -1,0 +1,7 @@
+/// <summary>
+/// 数据模型基类
+/// </summary>
+public class ModelsBase
+{
+
+}
