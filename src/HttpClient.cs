@@ -3,7 +3,6 @@ using UnityEngine;
 using BestHTTP;
 using System.Text;
 using LitJson;
-using JsonFx.Json;
 
 public class HttpClient
 {

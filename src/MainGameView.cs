@@ -549,7 +549,11 @@ public class MainGameView : MonoBehaviour, IPointerDownHandler
 
     public void showScore(Vector3 pos, int num)
     {
-        
+        GameObject score = Instantiate(ResourcesLoad.Load<GameObject>("Prefab/Ui/ScoreShow")) as GameObject;
+        score.transform.SetParent(m_cartoonBg);
+        score.transform.position = Camera.main.ScreenToWorldPoint(pos);
+        score.transform.localScale = Vector3.one;
+        score.GetComponent<ScoreShowView>().m_Txt.text = "+" + num;
     }
 
     public void showCoinFlyEffect(Vector3 pos)

@@ -39,11 +39,11 @@ public class UserBaseModels : ModelsBase
         set { m_SoundState = value; }
     }
 
-    private int m_LvNum = 0;
-    public int LvNum//等级
+    private int m_Lv = 0;
+    public int Lv//等级
     {
-        get { return m_LvNum; }
-        set { m_LvNum = value; }
+        get { return m_Lv; }
+        set { m_Lv = value; }
     }
 
     private int m_ExpNum = 0;
@@ -53,10 +53,51 @@ public class UserBaseModels : ModelsBase
         set { m_ExpNum = value; }
     }
 
-    private int m_WeasponInd = 0;
-    public int WeasponInd//武器ID
+    private int m_WeapsonInd = 0;
+    public int WeapsonInd//武器ID
     {
-        get { return m_WeasponInd; }
-        set { m_WeasponInd = value; }
+        get { return m_WeapsonInd; }
+        set { m_WeapsonInd = value; }
+    }
+
+    private int m_GiftNum = 0;
+    public int GiftNum//礼物数量
+    {
+        get { return m_GiftNum; }
+        set { m_GiftNum = value; }
+    }
+
+    /// <summary>
+    /// The drink kind in each of the four gift slots; the first GiftNum are filled.
+    /// </summary>
+    private int[] m_GiftInd = new int[4];
+    public int[] GiftInd//礼物
+    {
+        get { return m_GiftInd; }
+        set { m_GiftInd = value; }
+    }
+
+    private int m_BestScore = 0;
+    public int BestScore//最高分
+    {
+        get { return m_BestScore; }
+        set { m_BestScore = value; }
+    }
+
+    /// <summary>
+    /// 0 until the guide has been finished once.
+    /// </summary>
+    private int m_GuidStap = 0;
+    public int GuidStap//引导步骤
+    {
+        get { return m_GuidStap; }
+        set { m_GuidStap = value; }
+    }
+
+    private int m_UiBgInd = 0;
+    public int UiBgInd//背景
+    {
+        get { return m_UiBgInd; }
+        set { m_UiBgInd = value; }
     }
 }

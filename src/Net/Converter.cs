@@ -82,7 +82,7 @@ namespace Net {
     /// <returns>the newly swapped integer</returns>
     public static float GetBigEndian( float value ) {
       if ( BitConverter.IsLittleEndian ) {
-        return Converter.swapByteOrder( (int)value );
+        return Converter.swapByteOrder( value );
       } else {
         return value;
       }
@@ -201,6 +201,18 @@ namespace Net {
                     ( 0xFF0000 & ( value << 8 ) ) |
                     ( 0xFF000000 & ( value << 24 ) );
       return result;
+    }
+
+    /// <summary>
+    /// Swap a 32 bit floating point byte order
+    /// </summary>
+    /// <param name="value">the number to swap</param>
+    /// <returns>the newly swapped float</returns>
+    private static float swapByteOrder( float value ) {
+      // Reverses the four bytes of the IEEE 754 representation, as the double overload does.
+      byte[] buf = BitConverter.GetBytes( value );
+      Array.Reverse( buf, 0, buf.Length );
+      return BitConverter.ToSingle( buf, 0 );
     }
 
     /// <summary>
