@@ -8,8 +8,14 @@ namespace UnityEngine
 {
     public class Object
     {
-        public string name = string.Empty;
+        private string m_name = string.Empty;
         internal bool m_destroyed;
+
+        public virtual string name
+        {
+            get { return m_name; }
+            set { m_name = value; }
+        }
 
         static bool IsNull(Object o)
         {
@@ -171,7 +177,6 @@ namespace UnityEngine
         {
             Component c = (Component)Activator.CreateInstance(type);
             c.m_gameObject = this;
-            c.name = name;
             m_components.Add(c);
             Host.Refresh(this);
             return c;
@@ -253,6 +258,12 @@ namespace UnityEngine
         public GameObject gameObject
         {
             get { return m_gameObject; }
+        }
+
+        public override string name
+        {
+            get { return m_gameObject.name; }
+            set { m_gameObject.name = value; }
         }
 
         public Transform transform
