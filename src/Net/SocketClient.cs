@@ -47,7 +47,9 @@ namespace Net
             {
                 m_Client = client;
             }
-            Thread thread = new Thread(() => Run(client, m_Address, m_Port));
+            string address = m_Address;
+            int port = m_Port;
+            Thread thread = new Thread(() => Run(client, address, port));
             thread.IsBackground = true;
             thread.Start();
         }
