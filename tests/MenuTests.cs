@@ -89,6 +89,15 @@ namespace Tests
             peg.transform.localPosition = Vector3.zero;
             Play.Do("wait 0.1");
             Assert.NotEqual(0, pointer.transform.eulerAngles.z);
+
+            DrinkView drink = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefab/Drink_Ani")).GetComponent<DrinkView>();
+            drink.m_drinkInd = 3;
+            GameObject pop = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefab/Ui/ScoreShow"));
+            Play.Do("wait 0.6");
+            Assert.Equal("10003", drink.m_SkeletonAnimation.skeleton.FindSlot("10001").Attachment.Name);
+            Assert.True(pop.transform.localPosition.y > 0);
+            Play.Do("wait 1");
+            Assert.True(pop == null);
         }
 
         [Fact]

@@ -10,7 +10,6 @@ namespace DG.Tweening
 {
     public enum Ease
     {
-        Unset,
         Linear,
         InSine,
         OutSine,
@@ -23,7 +22,6 @@ namespace DG.Tweening
     {
         Fast,
         FastBeyond360,
-        WorldAxisAdd,
         LocalAxisAdd
     }
 
@@ -282,7 +280,6 @@ namespace DG.Tweening
                 case Ease.InSine:
                     return 1 - (float)Math.Cos(t * Math.PI / 2);
                 case Ease.OutSine:
-                case Ease.Unset:
                     return (float)Math.Sin(t * Math.PI / 2);
                 case Ease.InOutSine:
                     return -((float)Math.Cos(Math.PI * t) - 1) / 2;
@@ -383,7 +380,7 @@ namespace DG.Tweening
         /// <summary>Fast takes the short way to the angle, FastBeyond360 turns all the way, LocalAxisAdd adds the angle.</summary>
         public static Tweener DORotate(this Transform t, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
         {
-            if (mode == RotateMode.LocalAxisAdd || mode == RotateMode.WorldAxisAdd)
+            if (mode == RotateMode.LocalAxisAdd)
             {
                 return Vector(t, () => t.localEulerAngles, v => t.localEulerAngles = v, f => f + endValue, duration);
             }

@@ -89,10 +89,6 @@ namespace UnityEngine
         internal bool m_isAsset;
         private readonly Transform m_transform;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -399,11 +395,6 @@ namespace UnityEngine
         public void CancelInvoke(string methodName)
         {
             Host.CancelTimers(this, methodName);
-        }
-
-        public void CancelInvoke()
-        {
-            Host.CancelTimers(this, null);
         }
     }
 }
