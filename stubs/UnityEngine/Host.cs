@@ -171,7 +171,7 @@ namespace UnityEngine
             }
             RunTimers(dt);
             DG.Tweening.DOTween.Update(dt);
-            Physics.Step(Behaviours);
+            Physics.Step();
             foreach (Object o in s_toDestroy.ToArray())
             {
                 DestroyNow(o);
@@ -277,34 +277,34 @@ namespace UnityEngine
             s_roots.Remove(go);
         }
 
-        /// <summary>The scene's objects in hierarchy order.</summary>
-        internal static List<GameObject> AllObjects(bool activeOnly)
+        /// <summary>The scene's active objects in hierarchy order.</summary>
+        internal static List<GameObject> AllObjects()
         {
             List<GameObject> list = new List<GameObject>();
             foreach (GameObject root in s_roots.ToArray())
             {
-                Collect(root, activeOnly, list);
+                Collect(root, list);
             }
             return list;
         }
 
-        static void Collect(GameObject go, bool activeOnly, List<GameObject> list)
+        static void Collect(GameObject go, List<GameObject> list)
         {
-            if (go.m_destroyed || (activeOnly && !go.m_active))
+            if (go.m_destroyed || !go.m_active)
             {
                 return;
             }
             list.Add(go);
             foreach (Transform child in go.transform.m_children.ToArray())
             {
-                Collect(child.gameObject, activeOnly, list);
+                Collect(child.gameObject, list);
             }
         }
 
         internal static List<MonoBehaviour> Behaviours()
         {
             List<MonoBehaviour> list = new List<MonoBehaviour>();
-            foreach (GameObject go in AllObjects(true))
+            foreach (GameObject go in AllObjects())
             {
                 foreach (Component c in go.m_components.ToArray())
                 {

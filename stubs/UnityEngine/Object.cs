@@ -181,7 +181,7 @@ namespace UnityEngine
         /// <summary>Finds an active object in the scene by name.</summary>
         public static GameObject Find(string name)
         {
-            foreach (GameObject go in Host.AllObjects(true))
+            foreach (GameObject go in Host.AllObjects())
             {
                 if (go.name == name)
                 {

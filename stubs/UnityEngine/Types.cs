@@ -315,10 +315,10 @@ namespace UnityEngine
     {
         static HashSet<(Collider, Collider)> s_touching = new HashSet<(Collider, Collider)>();
 
-        internal static void Step(Func<List<MonoBehaviour>> behaviours)
+        internal static void Step()
         {
             List<Collider> colliders = new List<Collider>();
-            foreach (GameObject go in Host.AllObjects(true))
+            foreach (GameObject go in Host.AllObjects())
             {
                 Collider c = go.GetComponent<Collider>();
                 if (c != null && c.enabled)
