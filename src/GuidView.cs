@@ -30,8 +30,9 @@ public class GuidView : MonoBehaviour
 
     private void nextGuid(){
         m_guidInd++;
-        // Past the last hint, the guide closes, marks itself done and hands off to OnPause.
+        // Past the last hint, the guide hides it, closes, marks itself done and hands off to OnPause.
         if(m_guidInd>=m_guidMax){
+            m_guidBg[m_guidInd-1].gameObject.SetActive(false);
             this.gameObject.SetActive(false);
             Singleton<GameManager>.Instance.m_UserInfo.GuidStap = 1;
             Singleton<GameManager>.Instance.OnPause();

@@ -158,8 +158,8 @@ public class MainGameView : MonoBehaviour, IPointerDownHandler
         
         // The previous pulse and any tweens on the label are stopped, and the scale is reset to 1.
         // This keeps rapid score updates from stacking scales.
-        m_socreSequence.Pause();
-        m_CutSrc.transform.DOPause();
+        m_socreSequence.Kill();
+        m_CutSrc.transform.DOKill();
         
         m_CutSrc.transform.localScale  = Vector3.one;
         m_socreSequence = DOTween.Sequence();
@@ -564,8 +564,8 @@ public class MainGameView : MonoBehaviour, IPointerDownHandler
         tmpGameObject.transform.localPosition = pos;
         tmpGameObject.transform.localScale = Vector3.one;
         var worldPos = Camera.main.WorldToScreenPoint(m_endCoin.position);
-        // Converting to screen space and back gives m_endCoin's world position again. Both coins
-        // and diamonds fly to that same point.
+        // Converting to screen space and back gives m_endCoin's world position again; diamonds
+        // fly to m_endDiamond the same way.
         var endPos = Camera.main.ScreenToWorldPoint(worldPos);
         // Flight time is 0.8–1.0 s, so the rewards arrive staggered.
         float num = Random.value * 0.2f;
@@ -586,7 +586,7 @@ public class MainGameView : MonoBehaviour, IPointerDownHandler
         tmpGameObject.transform.SetParent(m_cartoonBg);
         tmpGameObject.transform.localPosition = pos;
         tmpGameObject.transform.localScale = Vector3.one;
-        var worldPos = Camera.main.WorldToScreenPoint(m_endCoin.position);
+        var worldPos = Camera.main.WorldToScreenPoint(m_endDiamond.position);
         var endPos = Camera.main.ScreenToWorldPoint(worldPos);
         float num = Random.value * 0.2f;
         Sequence openSequence = DOTween.Sequence();

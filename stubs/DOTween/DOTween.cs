@@ -255,18 +255,9 @@ namespace DG.Tweening
             }
         }
 
-        internal static int Pause(UnityEngine.Object target)
+        internal static int Kill(UnityEngine.Object target)
         {
-            int n = 0;
-            foreach (Tween t in s_tweens)
-            {
-                if (ReferenceEquals(t.m_target, target) && t.m_playing)
-                {
-                    t.m_playing = false;
-                    n++;
-                }
-            }
-            return n;
+            return s_tweens.RemoveAll(t => ReferenceEquals(t.m_target, target));
         }
 
         internal static float Evaluate(Ease ease, float t)
@@ -310,6 +301,11 @@ namespace DG.Tweening
         {
             t.m_playing = false;
             return t;
+        }
+
+        public static void Kill(this Tween t)
+        {
+            DOTween.Remove(t);
         }
     }
 
@@ -406,9 +402,9 @@ namespace DG.Tweening
             return a;
         }
 
-        public static int DOPause(this Transform t)
+        public static int DOKill(this Transform t)
         {
-            return DOTween.Pause(t);
+            return DOTween.Kill(t);
         }
 
         public static Tweener DOFade(this Graphic g, float endValue, float duration)
