@@ -53,7 +53,7 @@ public class WeaponsView : MonoBehaviour
             return;
         }
         m_isCut = true;
-        m_flySequence.Pause();
+        m_flySequence.Kill();
         transform.SetParent(null);
         Destroy(gameObject);
     }

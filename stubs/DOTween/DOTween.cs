@@ -33,7 +33,6 @@ namespace DG.Tweening
         internal Ease m_ease = Ease.OutSine;
         internal int m_loops = 1;
         internal float m_elapsed;
-        internal bool m_playing = true;
         internal bool m_begun;
         internal bool m_nested;
         internal UnityEngine.Object m_target;
@@ -229,12 +228,12 @@ namespace DG.Tweening
             s_tweens.Clear();
         }
 
-        /// <summary>Moves every playing tween on by dt; called once a frame by the host.</summary>
+        /// <summary>Moves every tween on by dt; called once a frame by the host.</summary>
         public static void Update(float dt)
         {
             foreach (Tween t in s_tweens.ToArray())
             {
-                if (!t.m_playing || !s_tweens.Contains(t))
+                if (!s_tweens.Contains(t))
                 {
                     continue;
                 }
@@ -294,12 +293,6 @@ namespace DG.Tweening
         public static T SetLoops<T>(this T t, int loops) where T : Tween
         {
             t.m_loops = loops == 0 ? 1 : loops;
-            return t;
-        }
-
-        public static T Pause<T>(this T t) where T : Tween
-        {
-            t.m_playing = false;
             return t;
         }
 
