@@ -200,7 +200,7 @@ public class MainGameView : MonoBehaviour, IPointerDownHandler
 
     public void addFruitGp(int ind, int xzind)
     {
-        GameObject gp = Instantiate(ResourcesLoad.Load<GameObject>("Prefab/FruitList/Fruit_" + ind)) as GameObject;
+        GameObject gp = Instantiate(ResourcesLoad.Load<GameObject>("Prefab/FruitList/Fruit_" + ind));
         gp.transform.SetParent(m_fruitGrpBg);
         gp.SetActive(true);
         gp.transform.localPosition = new Vector3(0, 0, 0);
@@ -295,7 +295,7 @@ public class MainGameView : MonoBehaviour, IPointerDownHandler
             url = "Prefab/Fruit_Cut/Fruit_Cut_Watermellon";
         }
         
-        GameObject fru = Instantiate(ResourcesLoad.Load<GameObject>(url)) as GameObject;
+        GameObject fru = Instantiate(ResourcesLoad.Load<GameObject>(url));
         fru.transform.SetParent(m_cartoonBg);
         fru.transform.position = worldPos;
         fru.transform.localScale =  Vector3.one;
@@ -310,12 +310,12 @@ public class MainGameView : MonoBehaviour, IPointerDownHandler
      
         fru.transform.DOScale(new Vector3(0.8f, 0.8f, 1f), 0.6f);
         
-        GameObject fru2 = Instantiate(ResourcesLoad.Load<GameObject>(url)) as GameObject;
+        GameObject fru2 = Instantiate(ResourcesLoad.Load<GameObject>(url));
         fru2.transform.SetParent(m_cartoonBg);
         fru2.transform.position = worldPos;
         // The negative x scale mirrors the second half. Its DOScale target keeps -0.8 so it stays
         // mirrored while shrinking.
-        fru2.transform.localScale = new Vector3(-1, 1, 1); ;
+        fru2.transform.localScale = new Vector3(-1, 1, 1);
 
         
         Sequence sequence2 = DOTween.Sequence();
@@ -357,7 +357,7 @@ public class MainGameView : MonoBehaviour, IPointerDownHandler
             url2 = "Prefab/Cut_Splash/Cut_Splash_Watermellon";
         }
         
-        GameObject fru3 = Instantiate(ResourcesLoad.Load<GameObject>(url2)) as GameObject;
+        GameObject fru3 = Instantiate(ResourcesLoad.Load<GameObject>(url2));
         fru3.transform.SetParent(m_cartoonBg);
         // The splash z is forced to 0 in world space, then again in local space after parenting
         // under m_cartoonBg.
@@ -404,7 +404,7 @@ public class MainGameView : MonoBehaviour, IPointerDownHandler
                 url = "Prefab/Juice_Splash/Juice_Splash_Watermellon";
             }
 
-            GameObject js = Instantiate(ResourcesLoad.Load<GameObject>(url)) as GameObject;
+            GameObject js = Instantiate(ResourcesLoad.Load<GameObject>(url));
             js.transform.SetParent(m_cartEndPos);
             js.transform.localPosition = Vector3.zero;
             m_CupView.showKedu(ind);
@@ -421,7 +421,7 @@ public class MainGameView : MonoBehaviour, IPointerDownHandler
             for (int i = 1; i <= 4; i++)
             {
                 var ind = GameManager.Instance.m_UserInfo.WeapsonInd;
-                GameObject wp = Instantiate(ResourcesLoad.Load<GameObject>("Prefab/Weapons/" + AppConst.WeaponPath[ind])) as GameObject;
+                GameObject wp = Instantiate(ResourcesLoad.Load<GameObject>("Prefab/Weapons/" + AppConst.WeaponPath[ind]));
                 wp.transform.SetParent(m_weasponBg);
                 wp.transform.localPosition = new Vector3(0, 0, 0);
                 wp.transform.localScale = Vector3.one;
@@ -453,7 +453,7 @@ public class MainGameView : MonoBehaviour, IPointerDownHandler
         string url = "Prefab/Drink_Ani";
         
 
-        GameObject dr = Instantiate(ResourcesLoad.Load<GameObject>(url)) as GameObject;
+        GameObject dr = Instantiate(ResourcesLoad.Load<GameObject>(url));
         dr.transform.SetParent(m_giftStarPos);
         dr.transform.localPosition = Vector3.zero;
         dr.transform.localScale = Vector3.one;
@@ -549,7 +549,7 @@ public class MainGameView : MonoBehaviour, IPointerDownHandler
 
     public void showScore(Vector3 pos, int num)
     {
-        GameObject score = Instantiate(ResourcesLoad.Load<GameObject>("Prefab/Ui/ScoreShow")) as GameObject;
+        GameObject score = Instantiate(ResourcesLoad.Load<GameObject>("Prefab/Ui/ScoreShow"));
         score.transform.SetParent(m_cartoonBg);
         score.transform.position = Camera.main.ScreenToWorldPoint(pos);
         score.transform.localScale = Vector3.one;
@@ -559,7 +559,7 @@ public class MainGameView : MonoBehaviour, IPointerDownHandler
     public void showCoinFlyEffect(Vector3 pos)
     {
         GameObject tmpGameObject =
-            Instantiate(ResourcesLoad.Load<GameObject>("Prefab/Ui/CoinEff")) as GameObject;
+            Instantiate(ResourcesLoad.Load<GameObject>("Prefab/Ui/CoinEff"));
         tmpGameObject.transform.SetParent(m_cartoonBg);
         tmpGameObject.transform.localPosition = pos;
         tmpGameObject.transform.localScale = Vector3.one;
@@ -582,7 +582,7 @@ public class MainGameView : MonoBehaviour, IPointerDownHandler
     public void showDiamondFlyEffect(Vector3 pos)
     {
         GameObject tmpGameObject =
-            Instantiate(ResourcesLoad.Load<GameObject>("Prefab/Ui/DiamondEff")) as GameObject;
+            Instantiate(ResourcesLoad.Load<GameObject>("Prefab/Ui/DiamondEff"));
         tmpGameObject.transform.SetParent(m_cartoonBg);
         tmpGameObject.transform.localPosition = pos;
         tmpGameObject.transform.localScale = Vector3.one;
@@ -616,7 +616,7 @@ public class MainGameView : MonoBehaviour, IPointerDownHandler
             this.Invoke("doREnd", 6.0f);
             m_wuxianSp.gameObject.SetActive(true);
             m_wuxianSp.fillAmount = 1;
-            m_wuxianSp.DOFillAmount(0, 6).SetEase(Ease.Linear); ;
+            m_wuxianSp.DOFillAmount(0, 6).SetEase(Ease.Linear);
             m_wuxianTxt.gameObject.SetActive(true);
         },()=>{
         },()=>{
