@@ -18,11 +18,10 @@ public class HttpClient
     {
         HTTPRequest request = new HTTPRequest(new Uri(url), HTTPMethods.Post, OnRequestFinished);
 
-        string json_2 = data;
         HttpRequestHead head = new HttpRequestHead();
         head.sid =string.Empty;
         head.actionId = actionId;
-        head.data = json_2;
+        head.data = data;
         // The sign covers only data plus a fixed suffix; changing either changes the sign.
         head.sign = EncryptionAlgorithm.UserMd5(head.data + "YOUR_SIGN_KEY");
         // data is already a JSON string, so it is embedded as a quoted string inside the outer

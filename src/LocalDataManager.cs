@@ -22,11 +22,8 @@ public class LocalDataManager : Util.Singleton<LocalDataManager>
     /// </summary>  
     public string getStringValue(string key, string defaultVal)
     {
-        string value = defaultVal;
-        // The default comes back when the key is absent; the earlier assignment is always
-        // overwritten.
-        value = PlayerPrefs.GetString(key, defaultVal);
-        return value;
+        // The default comes back when the key is absent.
+        return PlayerPrefs.GetString(key, defaultVal);
     }
 
     /// <summary>  
@@ -46,9 +43,7 @@ public class LocalDataManager : Util.Singleton<LocalDataManager>
     /// </summary>  
     public int getIntValue(string key, int defaultVal)
     {
-        int value = defaultVal;
-        value = PlayerPrefs.GetInt(key, defaultVal);
-        return value;
+        return PlayerPrefs.GetInt(key, defaultVal);
     }
 
     /// <summary>  
@@ -66,9 +61,7 @@ public class LocalDataManager : Util.Singleton<LocalDataManager>
     /// </summary>  
     public float getFloatValue(string key, float defaultVal)
     {
-        float value = defaultVal;
-        value = PlayerPrefs.GetFloat(key, defaultVal);
-        return value;
+        return PlayerPrefs.GetFloat(key, defaultVal);
     }
 
     /// <summary>  
@@ -92,8 +85,7 @@ public class LocalDataManager : Util.Singleton<LocalDataManager>
         {
             defaultInt = 1;
         }
-        int value = defaultInt;
-        value = PlayerPrefs.GetInt(key, defaultInt);
+        int value = PlayerPrefs.GetInt(key, defaultInt);
         // Only 1 reads as true; any other stored int, e.g. 2 or -1, reads as false.
         if (value == 1)
         {
