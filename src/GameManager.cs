@@ -127,7 +127,7 @@ public class GameManager : Util.Singleton<GameManager>
 
     public void OnPause()
     {
-        SaveDataManager.Instance.SaveDate();
+        SaveDataManager.Instance.SaveData();
     }
 
     public void OnResume()

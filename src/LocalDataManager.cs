@@ -67,7 +67,7 @@ public class LocalDataManager : Util.Singleton<LocalDataManager>
     /// <summary>  
     /// 设置浮点数的键值  
     /// </summary>  
-    public void setFloatgValue(string key, float val)
+    public void setFloatValue(string key, float val)
     {
         PlayerPrefs.SetFloat(key, val);
     }

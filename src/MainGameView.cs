@@ -48,7 +48,7 @@ public class MainGameView : MonoBehaviour, IPointerDownHandler
 	public Image m_adLogo2;
     int m_bgViewInd;
     
-    Sequence m_socreSequence;
+    Sequence m_scoreSequence;
 	/// <summary>
 	/// Polls only while at least one tool is still unused. readyAd then re-enables just the tools
 	/// not yet used.
@@ -109,7 +109,7 @@ public class MainGameView : MonoBehaviour, IPointerDownHandler
 
     void Start()
     {
-        m_socreSequence = DOTween.Sequence();
+        m_scoreSequence = DOTween.Sequence();
         // startGame must run before m_UserInfo is read on the next line.
         GameManager.Instance.startGame(SaveDataManager.Instance.getUserInfo().Lv, this, m_FaileView);
         m_bgViewInd = GameManager.Instance.m_UserInfo.UiBgInd;
@@ -158,15 +158,15 @@ public class MainGameView : MonoBehaviour, IPointerDownHandler
         
         // The previous pulse and any tweens on the label are stopped, and the scale is reset to 1.
         // This keeps rapid score updates from stacking scales.
-        m_socreSequence.Kill();
+        m_scoreSequence.Kill();
         m_CutSrc.transform.DOKill();
         
         m_CutSrc.transform.localScale  = Vector3.one;
-        m_socreSequence = DOTween.Sequence();
+        m_scoreSequence = DOTween.Sequence();
         // The pulse goes 1 → 1.4 → 1 over 0.4 s in total.
-        m_socreSequence.Append(m_CutSrc.transform.DOScale(new Vector3(1.4f, 1.4f, 1.4f), 0.2f));
-        m_socreSequence.Append(m_CutSrc.transform.DOScale(new Vector3(1f, 1f, 1f), 0.2f));
-        m_socreSequence.SetEase(Ease.Linear);
+        m_scoreSequence.Append(m_CutSrc.transform.DOScale(new Vector3(1.4f, 1.4f, 1.4f), 0.2f));
+        m_scoreSequence.Append(m_CutSrc.transform.DOScale(new Vector3(1f, 1f, 1f), 0.2f));
+        m_scoreSequence.SetEase(Ease.Linear);
     }
 
     public void Init(int weaInd, int fruInd)

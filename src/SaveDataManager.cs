@@ -26,7 +26,7 @@ public class SaveDataManager : Util.Singleton<SaveDataManager>
         return m_UserInfo;
     }
 
-    public void SaveDate()
+    public void SaveData()
     {
         LocalDataManager.Instance.setStringValue(LocalDataDefine.LOCAL_KEY_USER_SAVEDATA, JsonMapper.ToJson(getUserInfo()));
         LocalDataManager.Instance.setBoolValue(LocalDataDefine.LOCAL_KEY_USER_ISFIRSTPLAY, false);

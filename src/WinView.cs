@@ -74,7 +74,7 @@ public class WinView : MonoBehaviour
         Invoke("showCupEffect",0.5f);
         // Lv has already moved on when this screen opens, so Lv 5 shows "LEVEL4COMPLETED！".
         m_LvTxt.text = "LEVEL" + (Util.Singleton<GameManager>.Instance.m_UserInfo.Lv-1) + "COMPLETED！";
-        Util.Singleton<SaveDataManager>.Instance.SaveDate();
+        Util.Singleton<SaveDataManager>.Instance.SaveData();
 
     }
     /// <summary>
@@ -140,24 +140,24 @@ public class WinView : MonoBehaviour
     /// </summary>
     public void StartWinCartoon()
     {
-        Sequence winTxtA = DOTween.Sequence();
-        winTxtA.Append(m_giftBg1.transform.DOScale(new Vector3(1.05f, 1.05f, 1.0f), 0.2f));
-        winTxtA.Append(m_giftBg1.transform.DOScale(new Vector3(1.0f, 1.0f, 1.0f), 0.2f));
-        winTxtA.SetLoops(-1);
+        Sequence pulseA = DOTween.Sequence();
+        pulseA.Append(m_giftBg1.transform.DOScale(new Vector3(1.05f, 1.05f, 1.0f), 0.2f));
+        pulseA.Append(m_giftBg1.transform.DOScale(new Vector3(1.0f, 1.0f, 1.0f), 0.2f));
+        pulseA.SetLoops(-1);
 
-        Sequence winTxtB = DOTween.Sequence();
-        winTxtB.Append(m_giftBg2.transform.DOScale(new Vector3(1.05f, 1.05f, 1.0f), 0.2f));
-        winTxtB.Append(m_giftBg2.transform.DOScale(new Vector3(1.0f, 1.0f, 1.0f), 0.2f));
-        winTxtB.SetLoops(-1);
+        Sequence pulseB = DOTween.Sequence();
+        pulseB.Append(m_giftBg2.transform.DOScale(new Vector3(1.05f, 1.05f, 1.0f), 0.2f));
+        pulseB.Append(m_giftBg2.transform.DOScale(new Vector3(1.0f, 1.0f, 1.0f), 0.2f));
+        pulseB.SetLoops(-1);
 
-        Sequence winTxtC = DOTween.Sequence();
-        winTxtC.Append(m_giftBg3.transform.DOScale(new Vector3(1.05f, 1.05f, 1.0f), 0.2f));
-        winTxtC.Append(m_giftBg3.transform.DOScale(new Vector3(1.0f, 1.0f, 1.0f), 0.2f));
-        winTxtC.SetLoops(-1);
+        Sequence pulseC = DOTween.Sequence();
+        pulseC.Append(m_giftBg3.transform.DOScale(new Vector3(1.05f, 1.05f, 1.0f), 0.2f));
+        pulseC.Append(m_giftBg3.transform.DOScale(new Vector3(1.0f, 1.0f, 1.0f), 0.2f));
+        pulseC.SetLoops(-1);
 
-        Sequence winTxtD = DOTween.Sequence();
-        winTxtD.Append(m_giftBg4.transform.DOScale(new Vector3(1.05f, 1.05f, 1.0f), 0.2f));
-        winTxtD.Append(m_giftBg4.transform.DOScale(new Vector3(1.0f, 1.0f, 1.0f), 0.2f));
-        winTxtD.SetLoops(-1);
+        Sequence pulseD = DOTween.Sequence();
+        pulseD.Append(m_giftBg4.transform.DOScale(new Vector3(1.05f, 1.05f, 1.0f), 0.2f));
+        pulseD.Append(m_giftBg4.transform.DOScale(new Vector3(1.0f, 1.0f, 1.0f), 0.2f));
+        pulseD.SetLoops(-1);
     }
 }

@@ -126,7 +126,7 @@ namespace Tests
             user.Gold = 12;
             user.GiftNum = 2;
             user.GiftInd[1] = 5;
-            SaveDataManager.Instance.SaveDate();
+            SaveDataManager.Instance.SaveData();
             Play.Restart();
             user = GameManager.Instance.m_UserInfo;
             Assert.Equal(12, user.Gold);

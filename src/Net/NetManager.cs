@@ -173,7 +173,7 @@ namespace Net
                 Debug.LogError("未知协议号");
                 return;
             }
-            Debug.Log("接收协议号:" + protoId + "num:" + numA++);
+            Debug.Log("接收协议号:" + protoId + "num:" + m_receiveNum++);
             try
             {
                 Type protoType = ProtoDic.GetProtoTypeByRecProtoId(protoId);
@@ -194,7 +194,7 @@ namespace Net
         /// <summary>
         /// Counter used only in the receive log.
         /// </summary>
-        int numA = 0;
+        int m_receiveNum = 0;
 
         public void OnUpdate()
         {
