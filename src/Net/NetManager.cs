@@ -22,7 +22,7 @@ namespace Net
         private string m_Sign = string.Empty;
 
         /// <summary>
-        /// A.Tcp客户端
+        /// Tcp客户端
         /// </summary>
         private SocketClient _socketClient;
         /// <summary>
@@ -41,7 +41,7 @@ namespace Net
         }
 
         /// <summary>
-        /// B.初始化A
+        /// 初始化Tcp客户端
         /// </summary>
         public void Init()
         {
@@ -63,7 +63,7 @@ namespace Net
             return socketClient.IsConnected();
         }
         /// <summary>
-        /// c.关闭A
+        /// 关闭Tcp客户端
         /// </summary>
         public void OnRemove()
         {
@@ -131,7 +131,7 @@ namespace Net
             SendTcpMessage(buffer);
         }
         /// <summary>
-        /// D.连接回调
+        /// 连接回调
         /// </summary>
         public void OnConnect()
         {
@@ -141,7 +141,7 @@ namespace Net
 
         }
         /// <summary>
-        /// E.断开回调
+        /// 断开回调
         /// </summary>
         public void OnDisConnect()
         {
@@ -163,7 +163,7 @@ namespace Net
             socketClient.SendConnect();
         }
         /// <summary>
-        /// F.tcp消息回调
+        /// tcp消息回调
         /// </summary>
         public void DispatchTcpProto(int protoId, int length, ByteBuffer buff)
         {
